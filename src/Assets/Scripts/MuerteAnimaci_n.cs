@@ -1,0 +1,113 @@
+using System;
+using UnityEngine;
+using System.Collections;
+using UnityEngine.UI;
+
+[Serializable]
+public class MuerteAnimacion : MonoBehaviour {
+	
+	public GameObject Sombra;
+	
+	public float y;
+	
+	public float tiempo;
+	
+	public float multiplicador;
+	
+	public GameObject cristalroto;
+	
+	public float posx;
+	
+	public float posy;
+	
+	public Texture Muerte1;
+	
+	public Texture Muerte2;
+	
+	public Texture normal;
+	
+	public float counter;
+	
+	public float counter2;
+
+	public MuerteAnimacion ()
+	{
+		counter2 = 5;
+	}
+
+
+	public virtual IEnumerator Start ()
+	{
+		if (PlayerPrefs.HasKey("Oscuridad"))
+				Sombra.SetActive(true);
+		counter2 = 5;
+		y = UnityEngine.Random.Range(14, 19);
+		GetComponent<Rigidbody2D>().gravityScale = 2;
+		var salto = y;
+		var impulso = GetComponent<Rigidbody2D>().velocity;
+		impulso.y = salto;
+		GetComponent<Rigidbody2D>().velocity = impulso;
+		yield return new WaitForSeconds(1.5f);
+		posx = cristalroto.GetComponent<Transform>().position.x;
+		posy = cristalroto.GetComponent<Transform>().position.y;
+		var detenido = 0;
+		var frenado = GetComponent<Rigidbody2D>().velocity;
+		frenado.y = detenido;
+		GetComponent<Rigidbody2D>().velocity = frenado;
+		GetComponent<Rigidbody2D>().gravityScale = 0;
+		counter2 = 0;
+		cristalroto.SetActive(true);
+		yield return new WaitForSeconds(tiempo);
+		GetComponent<Rigidbody2D>().gravityScale = 0.4f;
+		yield return new WaitForSeconds(3);
+		var quieto = 0;
+		var final = GetComponent<Rigidbody2D>().velocity;
+		final.y = quieto;
+		GetComponent<Rigidbody2D>().velocity = final;
+		GetComponent<Rigidbody2D>().gravityScale = 0;
+	}
+
+	public virtual void Update ()
+	{
+		var profundidad = -1;
+		var posicion = GetComponent<Transform>().position;
+		posicion.z = profundidad;
+		GetComponent<Transform>().position = posicion;
+		counter += Time.deltaTime;
+		counter2 += Time.deltaTime;
+		if (counter2 > 5)
+			GetComponent<Renderer>().material.mainTexture = normal;
+		if (counter2 < 0.5f)
+			GetComponent<Renderer>().material.mainTexture = Muerte1;
+		if (counter2 > 0.5f && counter2 < 1)
+			GetComponent<Renderer>().material.mainTexture = Muerte2;
+		if (counter2 > 1 && counter2 < 2)
+			counter2 = 0;
+		if (counter < 1.5f){
+		var giro = GetComponent<Transform>().rotation.z + multiplicador;
+		var rotacion = GetComponent<Transform>().rotation;
+		rotacion.z = giro;
+		GetComponent<Transform>().rotation = rotacion;
+		var ancho = GetComponent<Transform>().localScale.x + multiplicador;
+		var escalaX = GetComponent<Transform>().localScale;
+		escalaX.x = ancho;
+		GetComponent<Transform>().localScale = escalaX;
+		var alto = GetComponent<Transform>().localScale.y + multiplicador;
+		var escalaY = GetComponent<Transform>().localScale;
+		escalaY.y = alto;
+		GetComponent<Transform>().localScale = escalaY;}
+		if (counter > 2){
+		var cristalX = posx;
+		var posicionX = cristalroto.GetComponent<Transform>().position;
+		posicionX.x = cristalX;
+		cristalroto.GetComponent<Transform>().position = posicionX;
+		var cristalY = posy;
+		var posicionY = cristalroto.GetComponent<Transform>().position;
+		posicionY.y = cristalY;
+		cristalroto.GetComponent<Transform>().position = posicionY;}
+	}
+
+	public virtual void Main ()
+	{
+	}
+}

@@ -1,0 +1,82 @@
+using UnityEngine;
+using System.Collections;
+using System;
+
+[Serializable]
+public class Inicio : MonoBehaviour 
+{
+    public Sprite ganar;
+    public Sprite susto;
+    public Sprite normal ;
+    public Sprite D1;
+    public Sprite D2;
+    public Sprite I1;
+    public float v;
+    public float counter;
+    public GameObject Fondo;
+    public GameObject Fondo2;
+    public Boolean Mapa;
+
+	public virtual IEnumerator Start() {
+	bool verdadero = true;
+	if (Mapa != verdadero)
+	{
+        counter = 10;
+		(GetComponent(typeof(SpriteRenderer)) as SpriteRenderer).sprite = normal;
+		yield return new WaitForSeconds(0.5f);
+		
+		(GetComponent(typeof(SpriteRenderer)) as SpriteRenderer).sprite = ganar;
+		yield return new WaitForSeconds(0.5f);
+		
+		(GetComponent(typeof(SpriteRenderer)) as SpriteRenderer).sprite = normal;
+		yield return new WaitForSeconds(0.5f);
+		
+		(GetComponent(typeof(SpriteRenderer)) as SpriteRenderer).sprite = ganar;
+		yield return new WaitForSeconds(0.5f);
+		
+		(GetComponent(typeof(SpriteRenderer)) as SpriteRenderer).sprite = normal;
+		yield return new WaitForSeconds(0.5f);
+		
+        (GetComponent(typeof(SpriteRenderer)) as SpriteRenderer).sprite = I1;
+        yield return new WaitForSeconds(0.2f);
+		
+		(GetComponent(typeof(SpriteRenderer)) as SpriteRenderer).sprite = susto;
+		yield return new WaitForSeconds(1);
+	    
+        Fondo.SetActive(true);
+        Fondo2.SetActive(false);
+		
+        counter = 0;
+	}
+	if (Mapa == verdadero) counter = 0;
+	}
+	
+virtual public void Update()
+{
+bool verdadero = true;
+if (Mapa != verdadero)
+{
+if(counter < 5)counter += Time.deltaTime;
+if (counter < v)(GetComponent(typeof(SpriteRenderer)) as SpriteRenderer).sprite = D1;
+
+if (counter > v && counter < 2*v)
+{
+(GetComponent(typeof(SpriteRenderer)) as SpriteRenderer).sprite = D2;
+}
+if (counter > (2*v) && counter < 4) counter = 0;
+}
+if (Mapa == verdadero) {
+if(counter < 5)counter += Time.deltaTime;
+if (counter < v)(GetComponent(typeof(SpriteRenderer)) as SpriteRenderer).sprite = normal;
+
+if (counter > v && counter < 2*v)
+{
+(GetComponent(typeof(SpriteRenderer)) as SpriteRenderer).sprite = ganar;
+}
+if (counter > (2*v) && counter < 4) counter = 0;
+}
+}
+
+public virtual void Main() {
+}
+}
