@@ -32,7 +32,7 @@ public static bool Activo;
         }
 
     }
-     void Sonido () {
+     public void Sonido () {
         if(Activo == false)
         {
         GetComponent<AudioSource>().Play();
