@@ -63,11 +63,7 @@ public static class Escena
         fondo.AddComponent<Decorado>().poner = true;
         var cuenta = Crear("CuentaAtras", 0.5f, 0.5f, 0.2f, 0.2f).AddComponent<CuentaAtras>();
         (cuenta.tres, cuenta.dos, cuenta.uno, cuenta.go) = (Apagado("Tres"), Apagado("Dos"), Apagado("Uno"), Apagado("Go"));
-        var sonidos = Crear("SONIDOS", 0, 0, 1, 1);
-        sonidos.AddComponent<AudioSource>();
-        var clips = sonidos.AddComponent<Sonidos>();
-        foreach (var campo in typeof(Sonidos).GetFields().Where(c => c.FieldType == typeof(AudioClip)))
-            campo.SetValue(clips, new AudioClip { name = campo.Name });
+        Sonidos();
         var congelar = Crear("Congelar", 0, 12, 20, 10);
         congelar.AddComponent<Collider2D>();
         congelar.AddComponent<AudioSource>();
@@ -98,6 +94,16 @@ public static class Escena
         var inicial = UnityEngine.Object.Instantiate((GameObject)Resources.Load("Bolas/m", typeof(GameObject)));
         inicial.transform.position = new Vector3(2, 0, 1);
         inicial.GetComponent<Bola>().Inicial = true;
+    }
+
+    public static Sonidos Sonidos()
+    {
+        var sonidos = Crear("SONIDOS", 0, 0, 1, 1);
+        sonidos.AddComponent<AudioSource>();
+        var clips = sonidos.AddComponent<Sonidos>();
+        foreach (var campo in typeof(Sonidos).GetFields().Where(c => c.FieldType == typeof(AudioClip)))
+            campo.SetValue(clips, new AudioClip { name = campo.Name });
+        return clips;
     }
 
     public static GameObject Crear(string nombre, float x, float y, float ancho, float alto, string etiqueta = "Untagged", int capa = 0)

@@ -42,7 +42,16 @@ public abstract class Prueba
         return objeto;
     }
 
-    protected static void Chocar(Component a, GameObject b, float nx = 0, float ny = 0) => a.SendMessage("OnCollisionEnter2D", new Collision2D(b, new Vector2(nx, ny)));
+    protected static void Sorteo(int maximo, Func<int, bool> vale)
+    {
+        int semilla = 0;
+        do
+            UnityEngine.Random.InitState(++semilla);
+        while (!vale(UnityEngine.Random.Range(0, maximo)));
+        UnityEngine.Random.InitState(semilla);
+    }
+
+    protected static void Chocar(Component a, GameObject b, float nx = 0, float ny = 0) => a.SendMessage("OnCollisionEnter2D", new Collision2D(b ?? a.gameObject, new Vector2(nx, ny)));
 
     protected static void Soltar(string tecla)
     {
