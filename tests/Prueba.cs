@@ -15,6 +15,7 @@ public abstract class Prueba
     {
         Console.SetOut(Salida);
         Escena.Preparar();
+        UnityEngine.Random.InitState(1);
         (Bola.detener, Congelar.Activo, Congelar.tiempo, Player.Bomba, GoogleMobileAdsDemoScript.interstitial) = (true, false, 0, false, null);
     }
 
@@ -40,6 +41,12 @@ public abstract class Prueba
     {
         var objeto = (GameObject)UnityEngine.Object.Instantiate(Resources.Load(ruta, typeof(GameObject)), new Vector3(x, y, 0), new Quaternion());
         return objeto;
+    }
+
+    protected static void Guardar(params (string clave, int valor)[] valores)
+    {
+        foreach (var (clave, valor) in valores)
+            PlayerPrefs.SetInt(clave, valor);
     }
 
     protected static void Sorteo(int maximo, Func<int, bool> vale)
