@@ -1,5 +1,6 @@
-// El arranque: el nivel 1 jugado solo, a 60 fotogramas por segundo. El jugador camina hacia la bola
-// más cercana con la tecla d (o a), dispara soltando k cuando la tiene encima, y se cuenta lo que pasa.
+// El arranque: el nivel 1 jugado solo, a 60 fotogramas por segundo. El jugador se pone por delante de
+// la bola más cercana con la tecla d (o a), dispara soltando k cuando la bola viene hacia él, y se
+// cuenta lo que pasa hasta ganar o perder.
 using System;
 using System.Linq;
 using UnityEngine;

@@ -57,9 +57,7 @@ namespace UnityEngine
     {
         Began,
         Moved,
-        Stationary,
-        Ended,
-        Canceled
+        Stationary
     }
 
     public struct Touch

@@ -126,9 +126,7 @@ namespace UnityEngine
         private static void Load()
         {
             int index = scenes.FindIndex(s => s.name == levelToLoad);
-            if (index < 0)
-                Console.WriteLine("Level '" + levelToLoad + "' couldn't be loaded");
-            else
+            if (index >= 0)
             {
                 foreach (var obj in objects.Where(o => !o.keep).ToList())
                 {
@@ -139,7 +137,9 @@ namespace UnityEngine
                 Application.loadedLevelName = levelToLoad;
                 levelToLoad = null;
                 scenes[index].build?.Invoke();
+                return;
             }
+            Console.WriteLine("Level '" + levelToLoad + "' couldn't be loaded");
             levelToLoad = null;
         }
     }
