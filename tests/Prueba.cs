@@ -37,11 +37,8 @@ public abstract class Prueba
 
     protected static GameObject PrimeraBola() => GameObject.FindGameObjectsWithTag("bola")[0];
 
-    protected static GameObject Cargar(string ruta, float x = 0, float y = 0)
-    {
-        var objeto = (GameObject)UnityEngine.Object.Instantiate(Resources.Load(ruta, typeof(GameObject)), new Vector3(x, y, 0), new Quaternion());
-        return objeto;
-    }
+    protected static GameObject Cargar(string ruta, float x = 0, float y = 0) =>
+        (GameObject)UnityEngine.Object.Instantiate(Resources.Load(ruta, typeof(GameObject)), new Vector3(x, y, 0), new Quaternion());
 
     protected static void Guardar(params (string clave, int valor)[] valores)
     {
