@@ -30,8 +30,7 @@ public static class Escena
             Host.RegisterScene(nombre, int.TryParse(nombre, out _) ? Nivel : null);
         foreach (var clase in Objetos)
             Prefab("O." + clase, Fisico(Crear("O." + clase, 0, 0, 0.5f, 0.5f, "objeto", CapaObjeto)).AddComponent<Objeto>().gameObject);
-        var caidos = Objetos.Where(o => o == "Doble" || o == "Tiempo" || o == "Vida" || o == "Puntos" || o == "Escudo")
-            .Select(o => (GameObject)Resources.Load("O." + o, typeof(GameObject))).ToArray();
+        var caidos = new[] { "Doble", "Tiempo", "Vida", "Puntos", "Escudo" }.Select(o => (GameObject)Resources.Load("O." + o, typeof(GameObject))).ToArray();
         foreach (var (tamano, escala, altura) in new[] { ("xxl", 2.4f, 3f), ("xl", 1.8f, 2f), ("l", 1.2f, 1f), ("m", 0.8f, 0f), ("s", 0.4f, -1f) })
             foreach (var nombre in new[] { tamano, "h" + tamano })
             {

@@ -2,7 +2,6 @@
 // example and the tests alone. One frame: Start once, Update, FixedUpdate, due coroutines, each
 // Rigidbody2D moved, then pending Destroy and LoadLevel. Scenes and prefabs are registered by the host.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
@@ -119,8 +118,8 @@ namespace UnityEngine
         private static void Call(MonoBehaviour behaviour, string name)
         {
             var method = behaviour.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null);
-            if (method?.Invoke(behaviour, BindingFlags.DoNotWrapExceptions, null, null, null) is IEnumerator routine)
-                behaviour.StartCoroutine(routine);
+            if (method != null)
+                behaviour.Run(method, null);
         }
 
         private static void Load()

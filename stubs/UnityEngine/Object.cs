@@ -79,9 +79,7 @@ namespace UnityEngine
                 if (method == null)
                     continue;
                 received = true;
-                var args = method.GetParameters().Length == 0 ? null : new[] { value };
-                if (method.Invoke(behaviour, BindingFlags.DoNotWrapExceptions, null, args, null) is IEnumerator routine)
-                    behaviour.StartCoroutine(routine);
+                behaviour.Run(method, method.GetParameters().Length == 0 ? null : new[] { value });
             }
             if (!received)
                 Console.WriteLine("SendMessage " + methodName + " has no receiver!");
@@ -147,6 +145,12 @@ namespace UnityEngine
         public static void print(object message) => Console.WriteLine(message);
 
         public Coroutine StartCoroutine(IEnumerator routine) => Host.Advance(new Coroutine { owner = this, routine = routine });
+
+        internal void Run(MethodInfo method, object[] args)
+        {
+            if (method.Invoke(this, BindingFlags.DoNotWrapExceptions, null, args, null) is IEnumerator routine)
+                StartCoroutine(routine);
+        }
 
         internal override Component Copy()
         {
