@@ -20,7 +20,7 @@ public class EnemigosTests : Prueba
         Tocar(boton);
         Assert.True(boton.Activar.activeInHierarchy && !boton.Desactivar.activeInHierarchy);
         Assert.Equal(0, Time.timeScale);
-        (boton.pausar, boton.exit) = (false, true);
+        boton.exit = true;
         Tocar(boton);
         Assert.Equal((1f, "Mapa"), (Time.timeScale, Application.loadedLevelName));
     }

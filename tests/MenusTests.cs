@@ -47,8 +47,9 @@ public class MenusTests : Prueba
         var otro = Boton<Menu>("Otro", 0.2f);
         (retry.Retry, otro.Retry) = (true, true);
         Tocar(retry);
+        Tocar(otro);
         Assert.Equal((0.1f, 0.1f), (retry.GetComponent<GUITexture>().color.a, otro.GetComponent<GUITexture>().color.a));
-        Assert.Equal((0, string.Empty), (PlayerPrefs.GetInt("Continues"), Application.loadedLevelName));
+        Assert.Equal((0, 0, string.Empty), (PlayerPrefs.GetInt("Continues"), PlayerPrefs.GetInt("Vidas"), Application.loadedLevelName));
     }
 
     [Fact]

@@ -51,6 +51,10 @@ public class NivelTests : Prueba
         Chocar(bola, null, 0, -1);
         Assert.Equal(-subida, cuerpo.velocity.y, 3);
         (cuerpo.velocity, cuerpo.gravityScale) = (new Vector2(0, 0), 0);
+        Host.Step();
+        Chocar(bola, null, 0, 1);
+        Assert.Equal(2, cuerpo.velocity.x);
+        cuerpo.velocity = new Vector2(0, 0);
         Host.Run(2.2f);
         Assert.Equal(2, cuerpo.velocity.x);
         bola.transform.position = new Vector3(21, 0, 0);
@@ -84,6 +88,12 @@ public class NivelTests : Prueba
         Coger("Bomba");
         Segundos(0.6f);
         Assert.Equal(2, Contar("s(Clone)"));
+        var otra = Cargar("Bolas/m", 8, 3);
+        Segundos(0.45f);
+        for (int paso = 0; paso < 5; paso++)
+            otra.SendMessage("FixedUpdate");
+        Escena.Fotograma();
+        Assert.Equal(4, Contar("s(Clone)"));
         Assert.Equal(new[] { "Arma", "Objeto", "Vida", "Vida", "Puntos", "Escudo", "Objeto" },
             Salida.ToString().Split('\n').Where(l => l.StartsWith("sound: ")).Select(l => l.Trim().Substring(7)).Where(s => s != "Bola"));
     }

@@ -91,6 +91,8 @@ namespace UnityEngine
         public static float Abs(float f) => Math.Abs(f);
 
         public static float Sqrt(float f) => (float)Math.Sqrt(f);
+
+        public static float Sign(float f) => f >= 0 ? 1 : -1;
     }
 
     public static class Random

@@ -26,7 +26,7 @@ public class Contenedor: MonoBehaviour {
             {
             int i = Random.Range (0, Objetos.Length);
             clone = (GameObject)Instantiate (Objetos [i], transform.position, transform.rotation);
-            clone.transform.rotation = new Quaternion (0, 0, 0, 0);
+            clone.transform.rotation = new Quaternion (0, 0, 0, 1);
             clone.transform.position = new Vector3 (transform.position.x, transform.position.y, 0);
             }
     Destroy (gameObject);

@@ -82,6 +82,7 @@ public class Explosion : MonoBehaviour {
             yield return new WaitForSeconds(tiempo);
             if(quince != null) GetComponent<SpriteRenderer>().sprite = quince;
             else Destroy(gameObject);   
+            Destroy(gameObject);
         }
 
         while(true)

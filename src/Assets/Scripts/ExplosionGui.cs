@@ -149,7 +149,8 @@ public class ExplosionGui : MonoBehaviour {
 		}
 		else  {
 			Destroy(gameObject);
-		}}
+		}
+		Destroy(gameObject);}
 		while (true) {
 			yield return new WaitForSeconds(tiempo);
 			if (uno != null) {

@@ -32,7 +32,7 @@ public class GuiBoton : MonoBehaviour {
 		Time.timeScale = 1;
 		Application.LoadLevel("Mapa");}
 		Activar.SetActive(true);
-		if (pausar == verdadero)
+		if (pausar == verdadero && !exit)
 			Time.timeScale = 0;
 		if (!pausar)
 			Time.timeScale = 1;

@@ -38,7 +38,7 @@ public class Menu : MonoBehaviour {
 		print("tocado salida");
 		Application.LoadLevel("Menu");}
 		if (Retry == verdadero){
-		if (PlayerPrefs.GetInt("Vidas") <= 0){
+		if (PlayerPrefs.GetInt("Vidas") <= 0 && PlayerPrefs.GetInt("Continues") > 0){
 		numero = PlayerPrefs.GetInt("Continues");
 		--numero;
 		PlayerPrefs.SetInt("Continues", numero);

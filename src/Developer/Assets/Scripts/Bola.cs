@@ -121,7 +121,7 @@ public class Bola : MonoBehaviour
 		if (numero <= 4)
 		{
 			objeto = (GameObject)UnityEngine.Object.Instantiate(Objetos[numero], transform.position, transform.rotation);
-			objeto.transform.rotation = new Quaternion(0, 0, 0, 0);
+			objeto.transform.rotation = new Quaternion(0, 0, 0, 1);
 			objeto.transform.position = new Vector3(transform.position.x, transform.position.y, 0);
 		}
 		if (!s)
@@ -295,7 +295,7 @@ public class Bola : MonoBehaviour
 			{
 				if (!hs)
 				{
-					if (!(counterBomba <= 0.5f))
+					if (!(counterBomba <= 0.5f) && GetComponent<Collider2D>().enabled)
 					{
 						Golpe();
 					}
@@ -351,7 +351,7 @@ public class Bola : MonoBehaviour
 				}
 				else
 				{
-					GetComponent<Rigidbody2D>().velocity = new Vector2(x * (Movimiento.x / Mathf.Abs(Movimiento.x)), GetComponent<Rigidbody2D>().velocity.y);
+					GetComponent<Rigidbody2D>().velocity = new Vector2(x * Mathf.Sign(Movimiento.x), GetComponent<Rigidbody2D>().velocity.y);
 				}
 			}
 			if (!(hit.normal.y >= 0))
@@ -400,7 +400,7 @@ public class Bola : MonoBehaviour
 				}
 				else
 				{
-					GetComponent<Rigidbody2D>().velocity = new Vector2(x * (Movimiento.x / Mathf.Abs(Movimiento.x)), GetComponent<Rigidbody2D>().velocity.y);
+					GetComponent<Rigidbody2D>().velocity = new Vector2(x * Mathf.Sign(Movimiento.x), GetComponent<Rigidbody2D>().velocity.y);
 				}
 			}
 			if (!(hit.normal.y >= 0))
