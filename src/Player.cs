@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -550,9 +549,9 @@ public class Player : MonoBehaviour
         CartelGanar.SetActive(true);
         if (!(Tiempo < tres))
         {
-            PlayerPrefs.SetInt(RuntimeServices.op_Addition(Application.loadedLevel, "-1"), 0);
-            PlayerPrefs.SetInt(RuntimeServices.op_Addition(Application.loadedLevel, "-2"), 0);
-            PlayerPrefs.SetInt(RuntimeServices.op_Addition(Application.loadedLevel, "-3"), 0);
+            PlayerPrefs.SetInt(Application.loadedLevel + "-1", 0);
+            PlayerPrefs.SetInt(Application.loadedLevel + "-2", 0);
+            PlayerPrefs.SetInt(Application.loadedLevel + "-3", 0);
             yield return new WaitForSeconds(0.7f);
             estrella1 = Instantiate((GameObject)Resources.Load("Estrella1", typeof(GameObject)));
             yield return new WaitForSeconds(0.5f);
@@ -562,8 +561,8 @@ public class Player : MonoBehaviour
         }
         if (!(Tiempo < dos) && !(Tiempo >= tres))
         {
-            PlayerPrefs.SetInt(RuntimeServices.op_Addition(Application.loadedLevel, "-1"), 0);
-            PlayerPrefs.SetInt(RuntimeServices.op_Addition(Application.loadedLevel, "-2"), 0);
+            PlayerPrefs.SetInt(Application.loadedLevel + "-1", 0);
+            PlayerPrefs.SetInt(Application.loadedLevel + "-2", 0);
             yield return new WaitForSeconds(0.7f);
             estrella1 = Instantiate((GameObject)Resources.Load("Estrella1", typeof(GameObject)));
             yield return new WaitForSeconds(0.5f);
@@ -571,7 +570,7 @@ public class Player : MonoBehaviour
         }
         if (!(Tiempo < uno) && !(Tiempo >= dos))
         {
-            PlayerPrefs.SetInt(RuntimeServices.op_Addition(Application.loadedLevel, "-1"), 0);
+            PlayerPrefs.SetInt(Application.loadedLevel + "-1", 0);
             yield return new WaitForSeconds(0.7f);
             estrella1 = Instantiate((GameObject)Resources.Load("Estrella1", typeof(GameObject)));
         }
@@ -665,7 +664,7 @@ public class Player : MonoBehaviour
         if (!GameOver)
         {
             Vidaas = PlayerPrefs.GetInt("Vidas");
-            Score.GetComponent<GUIText>().text = RuntimeServices.op_Addition(string.Empty, PlayerPrefs.GetInt("Score"));
+            Score.GetComponent<GUIText>().text = string.Empty + PlayerPrefs.GetInt("Score");
             if (PlayerPrefs.GetInt("Vidas") <= 0)
             {
                 ((GUITexture)Vida1.GetComponent<GUITexture>()).enabled = false;
@@ -1083,9 +1082,9 @@ public class Player : MonoBehaviour
             }
             int minutos = Tiempo2 / 60;
             int segundos = Tiempo2 % 60;
-            string textoMinutos = ((minutos >= 10) ? RuntimeServices.op_Addition(string.Empty, minutos) : RuntimeServices.op_Addition("0", minutos));
-            Seg = ((segundos >= 10) ? RuntimeServices.op_Addition(string.Empty, segundos) : RuntimeServices.op_Addition("0", segundos));
-            result = RuntimeServices.op_Addition(RuntimeServices.op_Addition(textoMinutos, ":"), Seg);
+            string textoMinutos = ((minutos >= 10) ? string.Empty + minutos : "0" + minutos);
+            Seg = ((segundos >= 10) ? string.Empty + segundos : "0" + segundos);
+            result = textoMinutos + ":" + Seg;
         }
     }
 }

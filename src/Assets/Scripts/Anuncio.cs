@@ -1,7 +1,5 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
-using UnityScript.Lang;
 
 [Serializable]
 public class Anuncio : MonoBehaviour
@@ -31,7 +29,7 @@ public class Anuncio : MonoBehaviour
 	public virtual void Mostrar()
 	{
 		print("Mostrar Anuncio");
-		if (!RuntimeServices.EqualityOperator(GoogleMobileAdsDemoScript.interstitial, null))
+		if (GoogleMobileAdsDemoScript.interstitial != null)
 		{
 			((GoogleMobileAdsDemoScript)GetComponent(typeof(GoogleMobileAdsDemoScript))).Mostrar();
 			counter = 0;
@@ -56,7 +54,7 @@ public class Anuncio : MonoBehaviour
 			Normal = true;
 			Video = false;
 		}
-		if (RuntimeServices.EqualityOperator(GoogleMobileAdsDemoScript.interstitial, null) && PlayerPrefs.GetInt("Vidas") <= 0 && PlayerPrefs.GetInt("Continues") <= 0)
+		if (GoogleMobileAdsDemoScript.interstitial == null && PlayerPrefs.GetInt("Vidas") <= 0 && PlayerPrefs.GetInt("Continues") <= 0)
 		{
 			Normal = false;
 			Video = true;
@@ -69,7 +67,7 @@ public class Anuncio : MonoBehaviour
 				Video = false;
 				counter = 0;
 			}
-			if (RuntimeServices.EqualityOperator(GoogleMobileAdsDemoScript.interstitial, null))
+			if (GoogleMobileAdsDemoScript.interstitial == null)
 			{
 				if (Normal)
 				{
