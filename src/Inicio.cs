@@ -18,29 +18,28 @@ public class Inicio : MonoBehaviour
     public Boolean Mapa;
 
 	public virtual IEnumerator Start() {
-	bool verdadero = true;
-	if (Mapa != verdadero)
+	if (!Mapa)
 	{
         counter = 10;
-		(GetComponent(typeof(SpriteRenderer)) as SpriteRenderer).sprite = normal;
+		GetComponent<SpriteRenderer>().sprite = normal;
 		yield return new WaitForSeconds(0.5f);
 		
-		(GetComponent(typeof(SpriteRenderer)) as SpriteRenderer).sprite = ganar;
+		GetComponent<SpriteRenderer>().sprite = ganar;
 		yield return new WaitForSeconds(0.5f);
 		
-		(GetComponent(typeof(SpriteRenderer)) as SpriteRenderer).sprite = normal;
+		GetComponent<SpriteRenderer>().sprite = normal;
 		yield return new WaitForSeconds(0.5f);
 		
-		(GetComponent(typeof(SpriteRenderer)) as SpriteRenderer).sprite = ganar;
+		GetComponent<SpriteRenderer>().sprite = ganar;
 		yield return new WaitForSeconds(0.5f);
 		
-		(GetComponent(typeof(SpriteRenderer)) as SpriteRenderer).sprite = normal;
+		GetComponent<SpriteRenderer>().sprite = normal;
 		yield return new WaitForSeconds(0.5f);
 		
-        (GetComponent(typeof(SpriteRenderer)) as SpriteRenderer).sprite = I1;
+        GetComponent<SpriteRenderer>().sprite = I1;
         yield return new WaitForSeconds(0.2f);
 		
-		(GetComponent(typeof(SpriteRenderer)) as SpriteRenderer).sprite = susto;
+		GetComponent<SpriteRenderer>().sprite = susto;
 		yield return new WaitForSeconds(1);
 	    
         Fondo.SetActive(true);
@@ -48,30 +47,29 @@ public class Inicio : MonoBehaviour
 		
         counter = 0;
 	}
-	if (Mapa == verdadero) counter = 0;
+	if (Mapa) counter = 0;
 	}
 	
 virtual public void Update()
 {
-bool verdadero = true;
-if (Mapa != verdadero)
+if (!Mapa)
 {
 if(counter < 5)counter += Time.deltaTime;
-if (counter < v)(GetComponent(typeof(SpriteRenderer)) as SpriteRenderer).sprite = D1;
+if (counter < v)GetComponent<SpriteRenderer>().sprite = D1;
 
 if (counter > v && counter < 2*v)
 {
-(GetComponent(typeof(SpriteRenderer)) as SpriteRenderer).sprite = D2;
+GetComponent<SpriteRenderer>().sprite = D2;
 }
 if (counter > (2*v) && counter < 4) counter = 0;
 }
-if (Mapa == verdadero) {
+if (Mapa) {
 if(counter < 5)counter += Time.deltaTime;
-if (counter < v)(GetComponent(typeof(SpriteRenderer)) as SpriteRenderer).sprite = normal;
+if (counter < v)GetComponent<SpriteRenderer>().sprite = normal;
 
 if (counter > v && counter < 2*v)
 {
-(GetComponent(typeof(SpriteRenderer)) as SpriteRenderer).sprite = ganar;
+GetComponent<SpriteRenderer>().sprite = ganar;
 }
 if (counter > (2*v) && counter < 4) counter = 0;
 }

@@ -136,7 +136,7 @@ public class DisparoPang: MonoBehaviour {
             vel.y = 0;
             GetComponent<Rigidbody2D>().velocity = vel;
             GetComponent<Rigidbody2D>().drag = 1000;
-            ((SpriteRenderer)GetComponent(typeof(SpriteRenderer))).sprite = spriteImage;     
+            GetComponent<SpriteRenderer>().sprite = spriteImage;     
             }
             if(Palanca == false)
             {

@@ -31,7 +31,7 @@ public class Anuncio : MonoBehaviour
 		print("Mostrar Anuncio");
 		if (GoogleMobileAdsDemoScript.interstitial != null)
 		{
-			((GoogleMobileAdsDemoScript)GetComponent(typeof(GoogleMobileAdsDemoScript))).Mostrar();
+			GetComponent<GoogleMobileAdsDemoScript>().Mostrar();
 			counter = 0;
 			Normal = true;
 		}
@@ -63,7 +63,7 @@ public class Anuncio : MonoBehaviour
 		{
 			if (Video)
 			{
-				((GoogleMobileAdsDemoScript)GetComponent(typeof(GoogleMobileAdsDemoScript))).CargarVideo();
+				GetComponent<GoogleMobileAdsDemoScript>().CargarVideo();
 				Video = false;
 				counter = 0;
 			}
@@ -71,7 +71,7 @@ public class Anuncio : MonoBehaviour
 			{
 				if (Normal)
 				{
-					((GoogleMobileAdsDemoScript)GetComponent(typeof(GoogleMobileAdsDemoScript))).Cargar();
+					GetComponent<GoogleMobileAdsDemoScript>().Cargar();
 					Normal = false;
 					counter = 0;
 				}

@@ -51,23 +51,18 @@ public class GandorAnimacion : MonoBehaviour {
 
 	public virtual void Update ()
 	{
-		float delta;
 		if (GetComponent<Transform>().position.y < posy){
-		var suelo = posy - 0.01f;
 		var posicion = GetComponent<Transform>().position;
-		posicion.y = suelo;
+		posicion.y = posy - 0.01f;
 		transform.position = posicion;
-		var cero = 0;
 		var velocidad = GetComponent<Rigidbody2D>().velocity;
-		velocidad.y = cero;
+		velocidad.y = 0;
 		GetComponent<Rigidbody2D>().velocity = velocidad;
 		GetComponent<Rigidbody2D>().gravityScale = 0;}
 		objetivo = 6;
-		delta = Time.deltaTime;
 		x = transform.position.x - objetivo;
-		var profundidad = -1;
 		var actual = GetComponent<Transform>().position;
-		actual.z = profundidad;
+		actual.z = -1;
 		GetComponent<Transform>().position = actual;
 		counter += Time.deltaTime;
 		counter2 += Time.deltaTime;
@@ -80,29 +75,24 @@ public class GandorAnimacion : MonoBehaviour {
 		if (counter2 > 1.6f && counter2 < 2)
 			counter2 = 0;
 		if (GetComponent<Transform>().position.x < 5.4f)
-			transform.Translate(-x * delta, 0, 0);
+			transform.Translate(-x * Time.deltaTime, 0, 0);
 		if (GetComponent<Transform>().position.x >= 5.4f){
-		var limite = 5.4f;
 		var tope = GetComponent<Transform>().position;
-		tope.x = limite;
+		tope.x = 5.4f;
 		GetComponent<Transform>().position = tope;}
 		if (counter < 1.5f){
-		var anchoA = GetComponent<Transform>().localScale.x + multiplicador;
 		var escalaA = GetComponent<Transform>().localScale;
-		escalaA.x = anchoA;
+		escalaA.x += multiplicador;
 		GetComponent<Transform>().localScale = escalaA;
-		var altoA = GetComponent<Transform>().localScale.y + multiplicador;
 		var escalaB = GetComponent<Transform>().localScale;
-		escalaB.y = altoA;
+		escalaB.y += multiplicador;
 		GetComponent<Transform>().localScale = escalaB;}
 		if (counter < 1.5f){
-		var anchoB = GetComponent<Transform>().localScale.x + multiplicador;
 		var escalaC = GetComponent<Transform>().localScale;
-		escalaC.x = anchoB;
+		escalaC.x += multiplicador;
 		GetComponent<Transform>().localScale = escalaC;
-		var altoB = GetComponent<Transform>().localScale.y + multiplicador;
 		var escalaD = GetComponent<Transform>().localScale;
-		escalaD.y = altoB;
+		escalaD.y += multiplicador;
 		GetComponent<Transform>().localScale = escalaD;}
 	}
 

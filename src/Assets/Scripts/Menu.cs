@@ -18,25 +18,23 @@ public class Menu : MonoBehaviour {
 	// Update is called once per frame
 	public virtual void Update ()
 	{
-		var verdadero = true;
-		if (PlayerPrefs.GetInt("Continues") <= 0 && PlayerPrefs.GetInt("Vidas") <= 0 && Retry == verdadero){
-		var alfa = 0.1f;
+		if (PlayerPrefs.GetInt("Continues") <= 0 && PlayerPrefs.GetInt("Vidas") <= 0 && Retry){
 		var color = GetComponent<GUITexture>().color;
-		color.a = alfa;
+		color.a = 0.1f;
 		GetComponent<GUITexture>().color = color;}
 		if (Input.touchCount > 0){
 		var i = 0;
 		while (i < Input.touchCount) {
 		var toque = Input.GetTouch(i);
 		if (toque.phase == TouchPhase.Began && GetComponent<GUITexture>().HitTest(toque.position)){
-		if (Next == verdadero){
+		if (Next){
 		numero = Application.loadedLevel + 1;
 		print(numero);
 		Application.LoadLevel(numero + "");}
-		if (Exit == verdadero){
+		if (Exit){
 		print("tocado salida");
 		Application.LoadLevel("Menu");}
-		if (Retry == verdadero){
+		if (Retry){
 		if (PlayerPrefs.GetInt("Vidas") <= 0 && PlayerPrefs.GetInt("Continues") > 0){
 		numero = PlayerPrefs.GetInt("Continues");
 		--numero;

@@ -42,16 +42,14 @@ public class MuerteAnimacion : MonoBehaviour {
 		counter2 = 5;
 		y = UnityEngine.Random.Range(14, 19);
 		GetComponent<Rigidbody2D>().gravityScale = 2;
-		var salto = y;
 		var impulso = GetComponent<Rigidbody2D>().velocity;
-		impulso.y = salto;
+		impulso.y = y;
 		GetComponent<Rigidbody2D>().velocity = impulso;
 		yield return new WaitForSeconds(1.5f);
 		posx = cristalroto.GetComponent<Transform>().position.x;
 		posy = cristalroto.GetComponent<Transform>().position.y;
-		var detenido = 0;
 		var frenado = GetComponent<Rigidbody2D>().velocity;
-		frenado.y = detenido;
+		frenado.y = 0;
 		GetComponent<Rigidbody2D>().velocity = frenado;
 		GetComponent<Rigidbody2D>().gravityScale = 0;
 		counter2 = 0;
@@ -59,18 +57,16 @@ public class MuerteAnimacion : MonoBehaviour {
 		yield return new WaitForSeconds(tiempo);
 		GetComponent<Rigidbody2D>().gravityScale = 0.4f;
 		yield return new WaitForSeconds(3);
-		var quieto = 0;
 		var final = GetComponent<Rigidbody2D>().velocity;
-		final.y = quieto;
+		final.y = 0;
 		GetComponent<Rigidbody2D>().velocity = final;
 		GetComponent<Rigidbody2D>().gravityScale = 0;
 	}
 
 	public virtual void Update ()
 	{
-		var profundidad = -1;
 		var posicion = GetComponent<Transform>().position;
-		posicion.z = profundidad;
+		posicion.z = -1;
 		GetComponent<Transform>().position = posicion;
 		counter += Time.deltaTime;
 		counter2 += Time.deltaTime;
@@ -83,26 +79,21 @@ public class MuerteAnimacion : MonoBehaviour {
 		if (counter2 > 1 && counter2 < 2)
 			counter2 = 0;
 		if (counter < 1.5f){
-		var giro = GetComponent<Transform>().rotation.z + multiplicador;
 		var rotacion = GetComponent<Transform>().rotation;
-		rotacion.z = giro;
+		rotacion.z += multiplicador;
 		GetComponent<Transform>().rotation = rotacion;
-		var ancho = GetComponent<Transform>().localScale.x + multiplicador;
 		var escalaX = GetComponent<Transform>().localScale;
-		escalaX.x = ancho;
+		escalaX.x += multiplicador;
 		GetComponent<Transform>().localScale = escalaX;
-		var alto = GetComponent<Transform>().localScale.y + multiplicador;
 		var escalaY = GetComponent<Transform>().localScale;
-		escalaY.y = alto;
+		escalaY.y += multiplicador;
 		GetComponent<Transform>().localScale = escalaY;}
 		if (counter > 2){
-		var cristalX = posx;
 		var posicionX = cristalroto.GetComponent<Transform>().position;
-		posicionX.x = cristalX;
+		posicionX.x = posx;
 		cristalroto.GetComponent<Transform>().position = posicionX;
-		var cristalY = posy;
 		var posicionY = cristalroto.GetComponent<Transform>().position;
-		posicionY.y = cristalY;
+		posicionY.y = posy;
 		cristalroto.GetComponent<Transform>().position = posicionY;}
 	}
 

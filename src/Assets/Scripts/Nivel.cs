@@ -7,7 +7,7 @@ public class Nivel : MonoBehaviour
     public int numero;
     public int nivel;
     public float counter;
-    public Boolean Tocado = new Boolean();
+    public Boolean Tocado;
     private GameObject clone1;
     private GameObject clone2;
     private GameObject clone3;
@@ -15,55 +15,51 @@ public class Nivel : MonoBehaviour
  
     public virtual void Start()
     {
-            if (PlayerPrefs.HasKey( ( (UnityEngine.Object)(gameObject)).name + "-1")  )
+            if (PlayerPrefs.HasKey( gameObject.name + "-1")  )
             {
-                clone1 = (GameObject)(GameObject.Instantiate((GameObject)((GameObject)(UnityEngine.Resources.Load("Estrella", (Type)typeof(GameObject))))));
+                clone1 = (GameObject)Instantiate(Resources.Load("Estrella", typeof(GameObject)));
         
                 clone1.transform.parent = gameObject.transform;
-                clone1.transform.position = new Vector3(transform.position.x - 0.04f , transform.position.y - 0.065f, (float)(3));   
+                clone1.transform.position = new Vector3(transform.position.x - 0.04f , transform.position.y - 0.065f, 3);   
             }
 
-            if (PlayerPrefs.HasKey( ( (UnityEngine.Object)(gameObject)).name + "-2")  )
+            if (PlayerPrefs.HasKey( gameObject.name + "-2")  )
             {
-                clone2 = (GameObject)(GameObject.Instantiate((GameObject)((GameObject)(UnityEngine.Resources.Load("Estrella", (Type)typeof(GameObject))))));
+                clone2 = (GameObject)Instantiate(Resources.Load("Estrella", typeof(GameObject)));
         
                 clone2.transform.parent = gameObject.transform;
-                clone2.transform.position = new Vector3(transform.position.x, transform.position.y - 0.065f, (float)(3));   
+                clone2.transform.position = new Vector3(transform.position.x, transform.position.y - 0.065f, 3);   
             }
-            if (PlayerPrefs.HasKey( ( (UnityEngine.Object)(gameObject)).name + "-3")  )
+            if (PlayerPrefs.HasKey( gameObject.name + "-3")  )
             {
             
-                clone3 = (GameObject)(GameObject.Instantiate((GameObject)((GameObject)(UnityEngine.Resources.Load("Estrella", (Type)typeof(GameObject))))));
+                clone3 = (GameObject)Instantiate(Resources.Load("Estrella", typeof(GameObject)));
         
                 clone3.transform.parent = gameObject.transform;
-                clone3.transform.position = new Vector3( transform.position.x + 0.04f, transform.position.y - 0.065f, (float)(3));
+                clone3.transform.position = new Vector3( transform.position.x + 0.04f, transform.position.y - 0.065f, 3);
             }
             
             
             if(!PlayerPrefs.HasKey("Nivel")) PlayerPrefs.SetInt ("Nivel", 1);
           
-                nivel = Int32.Parse( ( (UnityEngine.Object)(gameObject)).name );
+                nivel = Int32.Parse( gameObject.name );
               
-                numero = UnityEngine.PlayerPrefs.GetInt("Nivel");
+                numero = PlayerPrefs.GetInt("Nivel");
             
             if( numero >= nivel)    
             {
              
-                int alphaVisible = 1;
                 Color colorVisible = GetComponent<GUITexture>().color;
-                float nuevoAlphaVisible = alphaVisible;
-                colorVisible.a = nuevoAlphaVisible;
-                Color colorVisibleAsignado = GetComponent<GUITexture>().color = colorVisible;
+                colorVisible.a = 1;
+                GetComponent<GUITexture>().color = colorVisible;
               
                
             }
             if( numero < nivel)     
             {
-                float alphaBloqueado = 0.1f;
                 Color colorBloqueado = GetComponent<GUITexture>().color;
-                float nuevoAlphaBloqueado = alphaBloqueado;
-                colorBloqueado.a = nuevoAlphaBloqueado;
-                Color colorBloqueadoAsignado = GetComponent<GUITexture>().color = colorBloqueado;
+                colorBloqueado.a = 0.1f;
+                GetComponent<GUITexture>().color = colorBloqueado;
           
                  
                
@@ -73,13 +69,12 @@ public class Nivel : MonoBehaviour
      
     public virtual void Update()
     {
-            Boolean verdadero = (Boolean)(true);
             if(numero >= nivel)
             {
                 if (Input.touchCount == 0)
                 {
                     if(Tocado == false)counter =0; 
-                    if( Tocado == verdadero) 
+                    if( Tocado == true) 
                     {
                         if(counter < 0.2f) if(PlayerPrefs.GetInt("Vidas") > 0) 
                         {
@@ -93,16 +88,16 @@ public class Nivel : MonoBehaviour
                         { 
                             {
                                 print ("Activar Cartel");
-                                Cartel.SetActive( ( true));
+                                Cartel.SetActive(true);
 
-                                Tocado = ( false);
+                                Tocado = false;
                              }
                          }
                      
                         if(counter >= 0.2f)
                         {
                             counter = 0;
-                            Tocado =( false);
+                            Tocado = false;
                          }
                      }
                  }
@@ -116,7 +111,7 @@ public class Nivel : MonoBehaviour
                             {
                                 if(GetComponent<GUITexture>().HitTest( touch.position) && Cartel.activeInHierarchy == false)
                             
-                                  Tocado = ( true);
+                                  Tocado = true;
                       
                             }
                      }

@@ -7,90 +7,72 @@ using UnityEngine;
 public class Objeto : MonoBehaviour
 {
     public Sprite[] Objetos;
-    public Boolean Puntos2 = new Boolean();
-    public Boolean Puntos = new Boolean();
+    public Boolean Puntos2;
+    public Boolean Puntos;
  
     public virtual IEnumerator Start()
     {
        
-            Boolean verdadero = (Boolean)(true);
-         if( Puntos2 == verdadero) 
+         if( Puntos2) 
             {
-                float subida = 0.5f;
-              
                      Vector2 velocidadSubida = GetComponent<Rigidbody2D>().velocity;
-                    float nuevaSubida = subida;
-                    velocidadSubida.y = nuevaSubida;
-                    Vector2 velocidadSubidaAsignada = GetComponent<Rigidbody2D>().velocity = velocidadSubida;
+                    velocidadSubida.y = 0.5f;
+                    GetComponent<Rigidbody2D>().velocity = velocidadSubida;
               
               
-                     WaitForSeconds esperaSubida = new WaitForSeconds((float)(1)); 
-            yield return esperaSubida;
-                int parada = 0;
-          
+                     yield return new WaitForSeconds(1);
                     Vector2 velocidadParada = GetComponent<Rigidbody2D>().velocity;
-                    float nuevaParada = parada;
-                    velocidadParada.y = nuevaParada;
-                    Vector2 velocidadParadaAsignada = GetComponent<Rigidbody2D>().velocity = velocidadParada;
+                    velocidadParada.y = 0;
+                    GetComponent<Rigidbody2D>().velocity = velocidadParada;
               
               
-                WaitForSeconds esperaFinal = new WaitForSeconds(0.5f); 
-                yield return esperaFinal;
+                yield return new WaitForSeconds(0.5f);
                 GameObject.Destroy(gameObject);         
         
             }
-            if(Puntos == verdadero) 
+            if(Puntos) 
             {
-                int n =( UnityEngine.Random.Range(0, Objetos.Length));
-                ((SpriteRenderer)(Component) GetComponent(typeof(SpriteRenderer))).sprite = (Sprite)Objetos[n]; 
+                int n = UnityEngine.Random.Range(0, Objetos.Length);
+                GetComponent<SpriteRenderer>().sprite = Objetos[n]; 
       
             }
     }
 
     public virtual IEnumerator Desaparecer()
     {    
-          WaitForSeconds espera1 = new WaitForSeconds((float)(3)); 
-            yield return espera1; 
+          yield return new WaitForSeconds(3);
 
-       GetComponent<Renderer>().enabled = ( false);
+       GetComponent<Renderer>().enabled = false;
 
-         WaitForSeconds espera2 = new WaitForSeconds(0.1f); 
-            yield return espera2; 
+         yield return new WaitForSeconds(0.1f);
 
-       GetComponent<Renderer>().enabled = ( true); 
+       GetComponent<Renderer>().enabled = true; 
 
-            WaitForSeconds espera3 = new WaitForSeconds(0.1f); 
-            yield return espera3; 
+            yield return new WaitForSeconds(0.1f);
 
-       GetComponent<Renderer>().enabled = ( false);
+       GetComponent<Renderer>().enabled = false;
 
-            WaitForSeconds espera4 = new WaitForSeconds(0.1f); 
-            yield return espera4; 
+            yield return new WaitForSeconds(0.1f);
 
-       GetComponent<Renderer>().enabled = ( true); 
+       GetComponent<Renderer>().enabled = true; 
 
-            WaitForSeconds espera5 = new WaitForSeconds(0.1f); 
-            yield return espera5; 
+            yield return new WaitForSeconds(0.1f);
 
-       GetComponent<Renderer>().enabled = ( false);
+       GetComponent<Renderer>().enabled = false;
 
-            WaitForSeconds espera6 = new WaitForSeconds(0.1f); 
-            yield return espera6; 
+            yield return new WaitForSeconds(0.1f);
 
-       GetComponent<Renderer>().enabled = ( true);
+       GetComponent<Renderer>().enabled = true;
 
-            WaitForSeconds espera7 = new WaitForSeconds(0.1f); 
-            yield return espera7; 
+            yield return new WaitForSeconds(0.1f);
 
-       GetComponent<Renderer>().enabled = ( false);
+       GetComponent<Renderer>().enabled = false;
 
-            WaitForSeconds espera8 = new WaitForSeconds(0.1f); 
-            yield return espera8; 
+            yield return new WaitForSeconds(0.1f);
 
-       GetComponent<Renderer>().enabled = ( true); 
+       GetComponent<Renderer>().enabled = true; 
 
-            WaitForSeconds espera9 = new WaitForSeconds(0.1f); 
-            yield return espera9; 
+            yield return new WaitForSeconds(0.1f);
 
         GameObject.Destroy(gameObject);
           

@@ -7,7 +7,7 @@ using UnityEngine;
 [Serializable]
 public class Pez : MonoBehaviour
 {
-    Boolean Activo = new Boolean();
+    Boolean Activo;
     float guardar;
     float guardary;
     public float x;
@@ -24,54 +24,46 @@ public class Pez : MonoBehaviour
     public virtual IEnumerator Golpe()
     {
         
-            Boolean verdadero = (Boolean)(true);
-            if( Activo == verdadero) 
+            if( Activo) 
             {
-                (GetComponent<Collider2D>()).enabled = false;
-                GetComponent<Rigidbody2D>().drag = (float)(10000000);
+                GetComponent<Collider2D>().enabled = false;
+                GetComponent<Rigidbody2D>().drag = 10000000;
 
-                WaitForSeconds espera1 = new WaitForSeconds((float)(0.1f)); 
-            yield return espera1; 
+                yield return new WaitForSeconds(0.1f);
 
-                GetComponent<Renderer>().enabled = ( false);
-
-
-            WaitForSeconds espera2 = new WaitForSeconds((float)(0.1f)); 
-            yield return espera2; 
-
-                GetComponent<Renderer>().enabled = ( true);  
+                GetComponent<Renderer>().enabled = false;
 
 
-            WaitForSeconds espera3 = new WaitForSeconds((float)(0.1f)); 
-            yield return espera3; 
+            yield return new WaitForSeconds(0.1f);
 
-                GetComponent<Renderer>().enabled = ( false);  
-
-
-            WaitForSeconds espera4 = new WaitForSeconds((float)(0.1f)); 
-            yield return espera4; 
-
-                GetComponent<Renderer>().enabled = ( true);  
+                GetComponent<Renderer>().enabled = true;  
 
 
-            WaitForSeconds espera5 = new WaitForSeconds((float)(0.1f)); 
-            yield return espera5; 
+            yield return new WaitForSeconds(0.1f);
 
-                GetComponent<Renderer>().enabled = ( false);  
-
-
-            WaitForSeconds espera6 = new WaitForSeconds((float)(0.1f)); 
-            yield return espera6; 
-
-                GetComponent<Renderer>().enabled = ( true);
+                GetComponent<Renderer>().enabled = false;  
 
 
-            WaitForSeconds espera7 = new WaitForSeconds((float)(0.1f)); 
-            yield return espera7; 
+            yield return new WaitForSeconds(0.1f);
 
-                GetComponent<Renderer>().enabled = ( false);  
+                GetComponent<Renderer>().enabled = true;  
 
-                clone = (GameObject)(GameObject.Instantiate((GameObject)((GameObject)(UnityEngine.Resources.Load("Explosion", (Type)typeof(GameObject))))));
+
+            yield return new WaitForSeconds(0.1f);
+
+                GetComponent<Renderer>().enabled = false;  
+
+
+            yield return new WaitForSeconds(0.1f);
+
+                GetComponent<Renderer>().enabled = true;
+
+
+            yield return new WaitForSeconds(0.1f);
+
+                GetComponent<Renderer>().enabled = false;  
+
+                clone = (GameObject)Instantiate(Resources.Load("Explosion", typeof(GameObject)));
 
             clone.transform.position = new Vector3(transform.position.x, transform.position.y, transform.position.z);
 
@@ -81,54 +73,42 @@ public class Pez : MonoBehaviour
     }
     public virtual void Start()
     {
-        GetComponent<Rigidbody2D>().drag =  (float)0;
+        GetComponent<Rigidbody2D>().drag = 0;
      
-            float velocidadInicialX = x;
-         
                 Vector2 velocidadX = GetComponent<Rigidbody2D>().velocity;
-                float nuevaX = velocidadInicialX;
-                velocidadX.x = nuevaX;
-                Vector2 velocidadXAsignada = GetComponent<Rigidbody2D>().velocity = velocidadX;
+                velocidadX.x = x;
+                GetComponent<Rigidbody2D>().velocity = velocidadX;
          
         
-            float velocidadInicialY = y;
-         
                 Vector2 velocidadY = GetComponent<Rigidbody2D>().velocity;
-                float nuevaY = velocidadInicialY;
-                velocidadY.y = nuevaY;
-                Vector2 velocidadYAsignada = GetComponent<Rigidbody2D>().velocity = velocidadY;
+                velocidadY.y = y;
+                GetComponent<Rigidbody2D>().velocity = velocidadY;
           
         Activo = false;
     }
      
     public virtual void OnTriggerEnter2D(Collider2D obj)
     {
-        if(((UnityEngine.Object)(obj.gameObject)).name ==  "Congelar")
+        if(obj.gameObject.name ==  "Congelar")
         {
             guardar = GetComponent<Rigidbody2D>().velocity .x;
             guardary = GetComponent<Rigidbody2D>().velocity.y;
-            GetComponent<Rigidbody2D>().drag = (float)(10000000);
+            GetComponent<Rigidbody2D>().drag = 10000000;
         }
     }
     public virtual void OnTriggerExit2D(Collider2D obj)
     {
-        if(((UnityEngine.Object)(obj.gameObject)).name ==  "Congelar")
+        if(obj.gameObject.name ==  "Congelar")
         {
-            GetComponent<Rigidbody2D>().drag =  (float)(0);
-            float guardadaX = guardar;
-          
+            GetComponent<Rigidbody2D>().drag = 0;
                 Vector2 velocidadX = GetComponent<Rigidbody2D>().velocity;
-                float nuevaX = guardadaX;
-                velocidadX.x = nuevaX;
-                Vector2 velocidadXAsignada = GetComponent<Rigidbody2D>().velocity = velocidadX;
+                velocidadX.x = guardar;
+                GetComponent<Rigidbody2D>().velocity = velocidadX;
            
            
-             float guardadaY = guardary;
-         
                 Vector2 velocidadY = GetComponent<Rigidbody2D>().velocity;
-                float nuevaY = guardadaY;
-                velocidadY.y = nuevaY;
-                Vector2 velocidadYAsignada = GetComponent<Rigidbody2D>().velocity = velocidadY;
+                velocidadY.y = guardary;
+                GetComponent<Rigidbody2D>().velocity = velocidadY;
              
         }
     }
@@ -138,23 +118,23 @@ public class Pez : MonoBehaviour
      
             if( counter2 < 1)
             if( GetComponent<Rigidbody2D>().velocity.x < 0)
-                ((SpriteRenderer) (Component) GetComponent(typeof(SpriteRenderer))).sprite =  (Sprite) I1;
+                GetComponent<SpriteRenderer>().sprite = I1;
                
             if( counter2 < 1)
             if( GetComponent<Rigidbody2D>().velocity.x > 0)
-                ((SpriteRenderer) (Component) GetComponent(typeof(SpriteRenderer))).sprite =  (Sprite) D1;
+                GetComponent<SpriteRenderer>().sprite = D1;
 
 
 
             if( counter2 > 1)
             if( counter2 < 2)
             if( GetComponent<Rigidbody2D>().velocity.x < 0)
-                ((SpriteRenderer) (Component) GetComponent(typeof(SpriteRenderer))).sprite =  (Sprite) I2;
+                GetComponent<SpriteRenderer>().sprite = I2;
                
             if( counter2 > 1)
             if( counter2 < 2)
             if( GetComponent<Rigidbody2D>().velocity.x > 0)
-                ((SpriteRenderer) (Component) GetComponent(typeof(SpriteRenderer))).sprite =  (Sprite) D2;
+                GetComponent<SpriteRenderer>().sprite = D2;
         
 
             if( counter2 > 2)
@@ -168,38 +148,37 @@ public class Pez : MonoBehaviour
 
             Movimiento = GetComponent<Rigidbody2D>().velocity;
 
-            if( ((UnityEngine.Component)(this)).transform.position.y < -20)
+            if( transform.position.y < -20)
             GameObject.Destroy(gameObject);
        
-            if( ((UnityEngine.Component)(this)).transform.position.y > 20)
+            if( transform.position.y > 20)
             GameObject.Destroy(gameObject);
        
-            if( ((UnityEngine.Component)(this)).transform.position.x > 20)
+            if( transform.position.x > 20)
             GameObject.Destroy(gameObject);
        
-            if( ((UnityEngine.Component)(this)).transform.position.x < -20)
+            if( transform.position.x < -20)
             GameObject.Destroy(gameObject);
        
     }
   
     public virtual void OnCollisionEnter2D(Collision2D coll)
     {
-        Boolean verdadero = (Boolean)(true);
-        if( Activo == verdadero)
+        if( Activo)
             if( coll.gameObject.tag == "bola") 
-                (coll.transform).SendMessage("Golpe");
+                coll.transform.SendMessage("Golpe");
             
             if( coll.gameObject.tag == "decorado")
             {
-             if( ((UnityEngine.Component)(this)).transform.position.x > 0)
-             GetComponent<Rigidbody2D>().velocity = (Vector2)(new Vector2((float)((UnityEngine.Random.Range((float)(-5.1f), (float)(-2.1f)))), (float)((UnityEngine.Random.Range((float)(3.1f), (float)(7.1f)))))); 
+             if( transform.position.x > 0)
+             GetComponent<Rigidbody2D>().velocity = new Vector2(UnityEngine.Random.Range(-5.1f, -2.1f), UnityEngine.Random.Range(3.1f, 7.1f)); 
 
-             if( ((UnityEngine.Component)(this)).transform.position.x < 0)
-             GetComponent<Rigidbody2D>().velocity = (Vector2)(new Vector2((float)((UnityEngine.Random.Range((float)(5.1f), (float)(2.1f)))), (float)((UnityEngine.Random.Range((float)(3.1f), (float)(7.1f)))))); 
+             if( transform.position.x < 0)
+             GetComponent<Rigidbody2D>().velocity = new Vector2(UnityEngine.Random.Range(5.1f, 2.1f), UnityEngine.Random.Range(3.1f, 7.1f)); 
             }
             else
            
-                GetComponent<Rigidbody2D>().velocity =  (Vector2)(new Vector2((float)(UnityEngine.Random.Range((float)(-5.1f), (float)(5.1f)))  , (float)(UnityEngine.Random.Range((float)(3.1f), (float)(7.1f)))  )  ) ; 
+                GetComponent<Rigidbody2D>().velocity = new Vector2(UnityEngine.Random.Range(-5.1f, 5.1f), UnityEngine.Random.Range(3.1f, 7.1f)); 
            
     }
 }
