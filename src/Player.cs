@@ -196,14 +196,13 @@ public class Player : MonoBehaviour
 
     public virtual IEnumerator Start()
     {
-        bool verdadero = true;
         PlayerPrefs.SetInt("Rabbit", 1);
         clone = Instantiate((GameObject)Resources.Load("N", typeof(GameObject)));
         clone.transform.position = new Vector3(20, transform.position.y, 1.1f);
         ((Collider2D)GetComponent<Collider2D>()).enabled = false;
         Time.timeScale = 1;
         ((Rigidbody2D)GetComponent<Rigidbody2D>()).drag = 1000000;
-        if (Oscuridad == verdadero)
+        if (Oscuridad)
         {
             PlayerPrefs.SetInt("Oscuridad", 0);
             Sombra.SetActive(true);
@@ -250,7 +249,6 @@ public class Player : MonoBehaviour
 
     public virtual IEnumerator OnCollisionEnter2D(Collision2D obj)
     {
-        bool verdadero = true;
         if (obj.gameObject.tag == "objeto")
         {
             if (obj.gameObject.name == "O.Normal(Clone)")
@@ -358,7 +356,7 @@ public class Player : MonoBehaviour
                 Physics2D.IgnoreLayerCollision(8, 10, true);
                 Muerte = true;
             }
-            if (Escudo == verdadero)
+            if (Escudo)
             {
                 GameObject.Find("SONIDOS").GetComponent<Sonidos>().golpe();
                 Physics2D.IgnoreLayerCollision(8, 9, true);
@@ -384,26 +382,24 @@ public class Player : MonoBehaviour
 
     public virtual void Contar()
     {
-        bool verdadero = true;
-        if (palanca == verdadero && Contador < 1)
+        if (palanca && Contador < 1)
             Contador++;
-        if (normal == verdadero && Contador < 1)
+        if (normal && Contador < 1)
             Contador++;
-        if (ninja == verdadero && Contador < 3)
+        if (ninja && Contador < 3)
             Contador++;
-        if (doble == verdadero && Contador < 2)
+        if (doble && Contador < 2)
             Contador++;
     }
 
     public virtual IEnumerator Morir()
     {
-        bool verdadero = true;
         print("Muerto");
         anuncio = UnityEngine.Random.Range(0, 15);
         print(anuncio);
         if (anuncio <= 2 && PlayerPrefs.GetInt("Vidas") > 0)
             GameObject.Find("Anuncio").GetComponent<Anuncio>().Mostrar();
-        if (Oscuridad == verdadero)
+        if (Oscuridad)
         {
             PlayerPrefs.SetInt("Oscuridad", 0);
             Sombra.SetActive(false);
@@ -515,14 +511,13 @@ public class Player : MonoBehaviour
 
     public virtual IEnumerator Ganar()
     {
-        bool verdadero = true;
         print("Ganar");
         anuncio = UnityEngine.Random.Range(0, 15);
         print(anuncio);
         if (anuncio <= 2 && PlayerPrefs.GetInt("Vidas") > 0)
             GameObject.Find("Anuncio").GetComponent<Anuncio>().Mostrar();
         GameObject.Find("SONIDOS").GetComponent<Sonidos>().victoria();
-        if (Oscuridad == verdadero)
+        if (Oscuridad)
         {
             PlayerPrefs.SetInt("Oscuridad", 0);
             Sombra.SetActive(false);
@@ -599,10 +594,9 @@ public class Player : MonoBehaviour
 
     public virtual void Update()
     {
-        bool verdadero = true;
         if (!(counterD <= 0.05f))
         {
-            if (Activo == verdadero)
+            if (Activo)
             {
                 if (!(counterE >= 0.15f))
                 {
@@ -619,7 +613,7 @@ public class Player : MonoBehaviour
             }
             if (!Activo)
             {
-                if (Ce == verdadero)
+                if (Ce)
                 {
                     if (!(counterT >= 0.2f))
                         ((SpriteRenderer)GetComponent<SpriteRenderer>()).sprite = C1;
@@ -628,7 +622,7 @@ public class Player : MonoBehaviour
                     if (!(counterT <= 0.4f))
                         counterT = 0;
                 }
-                if (D == verdadero)
+                if (D)
                 {
                     if (!(counterT >= 0.1f))
                         ((SpriteRenderer)GetComponent<SpriteRenderer>()).sprite = D1;
@@ -639,7 +633,7 @@ public class Player : MonoBehaviour
                     if (!(counterT <= 0.3f))
                         counterT = 0;
                 }
-                if (I == verdadero)
+                if (I)
                 {
                     if (!(counterT >= 0.1f))
                         ((SpriteRenderer)GetComponent<SpriteRenderer>()).sprite = I1;
@@ -713,35 +707,35 @@ public class Player : MonoBehaviour
                 ((GUITexture)Vida4.GetComponent<GUITexture>()).enabled = true;
                 ((GUITexture)Vida5.GetComponent<GUITexture>()).enabled = true;
             }
-            if (normal == verdadero)
+            if (normal)
                 EquipadoNormal.SetActive(true);
             else
                 EquipadoNormal.SetActive(false);
-            if (doble == verdadero)
+            if (doble)
                 EquipadoDoble.SetActive(true);
             else
                 EquipadoDoble.SetActive(false);
-            if (triple == verdadero)
+            if (triple)
                 EquipadoTriple.SetActive(true);
             else
                 EquipadoTriple.SetActive(false);
-            if (palanca == verdadero)
+            if (palanca)
                 EquipadoPalanca.SetActive(true);
             else
                 EquipadoPalanca.SetActive(false);
-            if (ninja == verdadero)
+            if (ninja)
                 EquipadoNinja.SetActive(true);
             else
                 EquipadoNinja.SetActive(false);
             Tiempo2 = (int)Tiempo;
             Cronometro.GetComponent<GUIText>().text = result;
-            if (Terminado == verdadero)
+            if (Terminado)
             {
                 StartCoroutine(Ganar());
                 Terminado = false;
                 GameOver = true;
             }
-            if (Muerte == verdadero)
+            if (Muerte)
             {
                 StartCoroutine(Morir());
                 Muerte = false;
@@ -758,7 +752,7 @@ public class Player : MonoBehaviour
             }
             if (Enemigo.Length == 0)
                 Terminado = true;
-            if (Tempo == verdadero)
+            if (Tempo)
             {
                 Tiempo -= Time.deltaTime;
                 if (Contador < 0)
@@ -770,7 +764,7 @@ public class Player : MonoBehaviour
                     Vector2 velocity = ((Rigidbody2D)GetComponent<Rigidbody2D>()).velocity;
                     velocity.x = nuevaX;
                     ((Rigidbody2D)GetComponent<Rigidbody2D>()).velocity = velocity;
-                    if (Activo == verdadero)
+                    if (Activo)
                     {
                         float nuevaY = 0;
                         Vector2 velocity2 = ((Rigidbody2D)GetComponent<Rigidbody2D>()).velocity;
@@ -819,7 +813,7 @@ public class Player : MonoBehaviour
                         if (!(Input.touches[i].position.x <= Screen.width / 7))
                             if (!(Input.touches[i].position.x >= Screen.width / 7 * 2))
                                 if (!(Input.touches[i].position.y >= Screen.height / 5))
-                                    if (Activo == verdadero)
+                                    if (Activo)
                                     {
                                         counterE += Time.deltaTime;
                                         counterescalera += Time.deltaTime;
@@ -842,7 +836,7 @@ public class Player : MonoBehaviour
                             if (!(Input.touches[i].position.x >= Screen.width / 7 * 2))
                                 if (!(Input.touches[i].position.y <= Screen.height / 5))
                                     if (!(Input.touches[i].position.y >= Screen.height / 5 * 2))
-                                        if (Activo == verdadero)
+                                        if (Activo)
                                         {
                                             counterE += Time.deltaTime;
                                             counterescalera += Time.deltaTime;
@@ -876,7 +870,7 @@ public class Player : MonoBehaviour
                         if (!(Input.touches[t].position.x <= Screen.width / 2))
                             if (!(Input.touches[t].position.y >= Screen.height / 3))
                             {
-                                if (Activo == verdadero)
+                                if (Activo)
                                     if (!(transform.position.y <= -1.75f))
                                     {
                                         continue;
@@ -895,39 +889,39 @@ public class Player : MonoBehaviour
                                         Municion = GameObject.FindGameObjectsWithTag("municion");
                                         if (Contador > 0)
                                         {
-                                            if (triple != verdadero)
+                                            if (!triple)
                                                 Contador--;
-                                            if (triple == verdadero)
+                                            if (triple)
                                             {
                                                 DisparoCounter = 0.2f;
                                                 cantidad = 100;
                                                 GameObject.Find("SONIDOS").GetComponent<Sonidos>().disparotriple();
                                             }
-                                            if (normal == verdadero)
+                                            if (normal)
                                             {
                                                 nombre = "N";
                                                 cantidad = 1;
                                                 GameObject.Find("SONIDOS").GetComponent<Sonidos>().disparo();
                                             }
-                                            if (doble == verdadero)
+                                            if (doble)
                                             {
                                                 nombre = "D";
                                                 cantidad = 2;
                                                 GameObject.Find("SONIDOS").GetComponent<Sonidos>().disparo();
                                             }
-                                            if (palanca == verdadero)
+                                            if (palanca)
                                             {
                                                 nombre = "P";
                                                 cantidad = 1;
                                                 GameObject.Find("SONIDOS").GetComponent<Sonidos>().disparo();
                                             }
-                                            if (ninja == verdadero)
+                                            if (ninja)
                                             {
                                                 nombre = "SS";
                                                 cantidad = 3;
                                                 GameObject.Find("SONIDOS").GetComponent<Sonidos>().disparoninja();
                                             }
-                                            if (triple == verdadero)
+                                            if (triple)
                                             {
                                                 counterD = 0;
                                                 ((SpriteRenderer)GetComponent(typeof(SpriteRenderer))).sprite = C1;
@@ -945,7 +939,7 @@ public class Player : MonoBehaviour
                                                 ((SpriteRenderer)GetComponent(typeof(SpriteRenderer))).sprite = C1;
                                                 DisparoCounter = 0;
                                                 clone = Instantiate((GameObject)Resources.Load(nombre, typeof(GameObject)));
-                                                if (ninja == verdadero)
+                                                if (ninja)
                                                     clone.transform.position = new Vector3(transform.position.x, transform.position.y, 1.1f);
                                                 if (!ninja)
                                                     clone.transform.position = new Vector3(transform.position.x, transform.position.y - 0.62f, 1.1f);
@@ -955,7 +949,7 @@ public class Player : MonoBehaviour
                                 }
                             }
                 }
-                if (Input.GetKey("s") && Activo == verdadero)
+                if (Input.GetKey("s") && Activo)
                 {
                     counterE += Time.deltaTime;
                     counterescalera += Time.deltaTime;
@@ -974,7 +968,7 @@ public class Player : MonoBehaviour
                     velocity13.x = nuevaX;
                     ((Rigidbody2D)GetComponent<Rigidbody2D>()).velocity = velocity13;
                 }
-                if (Input.GetKey("w") && Activo == verdadero)
+                if (Input.GetKey("w") && Activo)
                 {
                     counterE += Time.deltaTime;
                     counterescalera += Time.deltaTime;
@@ -1015,45 +1009,45 @@ public class Player : MonoBehaviour
                 }
                 if (Input.GetKeyUp("k"))
                 {
-                    bool subiendo = Activo == verdadero && !(transform.position.y <= -1.75f);
+                    bool subiendo = Activo && !(transform.position.y <= -1.75f);
                     if (!subiendo && !(suelo.distance > 0.35f) && !(DisparoCounter <= 0.25f))
                     {
                         Municion = GameObject.FindGameObjectsWithTag("municion");
                         if (Contador > 0)
                         {
-                            if (triple != verdadero)
+                            if (!triple)
                                 Contador--;
-                            if (triple == verdadero)
+                            if (triple)
                             {
                                 DisparoCounter = 0.2f;
                                 cantidad = 10000;
                                 GameObject.Find("SONIDOS").GetComponent<Sonidos>().disparotriple();
                             }
-                            if (normal == verdadero)
+                            if (normal)
                             {
                                 nombre = "N";
                                 cantidad = 1;
                                 GameObject.Find("SONIDOS").GetComponent<Sonidos>().disparo();
                             }
-                            if (doble == verdadero)
+                            if (doble)
                             {
                                 nombre = "D";
                                 cantidad = 2;
                                 GameObject.Find("SONIDOS").GetComponent<Sonidos>().disparo();
                             }
-                            if (palanca == verdadero)
+                            if (palanca)
                             {
                                 nombre = "P";
                                 cantidad = 1;
                                 GameObject.Find("SONIDOS").GetComponent<Sonidos>().disparo();
                             }
-                            if (ninja == verdadero)
+                            if (ninja)
                             {
                                 nombre = "SS";
                                 cantidad = 3;
                                 GameObject.Find("SONIDOS").GetComponent<Sonidos>().disparoninja();
                             }
-                            if (triple == verdadero)
+                            if (triple)
                             {
                                 counterD = 0;
                                 ((SpriteRenderer)GetComponent(typeof(SpriteRenderer))).sprite = C1;
@@ -1071,7 +1065,7 @@ public class Player : MonoBehaviour
                                 ((SpriteRenderer)GetComponent(typeof(SpriteRenderer))).sprite = C1;
                                 DisparoCounter = 0;
                                 clone = Instantiate((GameObject)Resources.Load(nombre, typeof(GameObject)));
-                                if (ninja == verdadero)
+                                if (ninja)
                                     clone.transform.position = new Vector3(transform.position.x, transform.position.y, 1.1f);
                                 if (!ninja)
                                     clone.transform.position = new Vector3(transform.position.x, transform.position.y - 0.62f, 1.1f);

@@ -42,8 +42,7 @@ public class ExplosionGui : MonoBehaviour {
 
 	public virtual IEnumerator Start ()
 	{
-		var verdadero = true;
-		if (Loop != verdadero){
+		if (!Loop){
 		yield return new WaitForSeconds(tiempo);
 		if (uno != null) {
 			GetComponent<GUITexture>().texture = uno;
@@ -211,7 +210,7 @@ public class ExplosionGui : MonoBehaviour {
 			if (quince != null) {
 				GetComponent<GUITexture>().texture = quince;
 			}
-		 if (Loop != verdadero) { break; }}
+		 if (!Loop) { break; }}
 	}
 
 	public virtual void Main ()

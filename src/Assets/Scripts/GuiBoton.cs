@@ -21,17 +21,16 @@ public class GuiBoton : MonoBehaviour {
 
 	public virtual void Update ()
 	{
-		var verdadero = true;
 		if (Input.touchCount > 0){
 		var i = 0;
 		while (i < Input.touchCount) {
 		var toque = Input.GetTouch(i);
 		if (toque.phase == TouchPhase.Began && GetComponent<GUITexture>().HitTest(toque.position)){
-		if (exit == verdadero){
+		if (exit){
 		Time.timeScale = 1;
 		Application.LoadLevel("Mapa");}
 		Activar.SetActive(true);
-		if (pausar == verdadero && !exit)
+		if (pausar && !exit)
 			Time.timeScale = 0;
 		if (!pausar)
 			Time.timeScale = 1;

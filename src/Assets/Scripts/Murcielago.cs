@@ -74,8 +74,7 @@ public class Murcielago : MonoBehaviour {
 
 	public virtual void OnTriggerEnter2D (Collider2D coll)
 	{
-		var verdadero = true;
-		if (Activo == verdadero && coll.gameObject.tag == "bola"){
+		if (Activo && coll.gameObject.tag == "bola"){
 		coll.transform.SendMessage("Golpe");
 		counter = frame * 3;
 		Activo = false;}

@@ -18,16 +18,15 @@ public class ScrollUV : MonoBehaviour {
 
 	public IEnumerator Start()
 	{
-		bool Activado = true;
 		hora = DateTime.Now.Hour;
 
-		if(Fondo == Activado)
+		if(Fondo)
 		if(hora < 9 || hora > 20 )
 		GetComponent<Renderer>().material.mainTexture = noche;
 		else
 		GetComponent<Renderer>().material.mainTexture = dia;
 
-		if(especial == Activado)
+		if(especial)
 		{
 			yield return new WaitForSeconds(tiempo);
 			X = nuevoX;
@@ -36,8 +35,7 @@ public class ScrollUV : MonoBehaviour {
 
 	public void Update () {
 
-		bool Activado = true;
-		if(Fondo == Activado)
+		if(Fondo)
 			if(hora < 9 || hora > 20 )
 			{}
 			else
@@ -50,7 +48,7 @@ public class ScrollUV : MonoBehaviour {
 			counter += Time.deltaTime;
 			offsetX = counter * X;
 		}
-		if(xx == Activado)
+		if(xx)
 			GetComponent<Renderer>().material.mainTextureOffset = new Vector2(offsetX , 0 );
 		else
 			GetComponent<Renderer>().material.mainTextureOffset = new Vector2( 0 , offsetX);

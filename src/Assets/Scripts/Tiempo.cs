@@ -74,7 +74,6 @@ public class Tiempo : MonoBehaviour {
 	}
 
 	public void Update () {
-		bool Activado = true;
 
 		DateTime d0 = new DateTime(1970, 1, 1, 8, 0, 0, DateTimeKind.Utc);
 		double sec = (DateTime.UtcNow - d0).TotalSeconds;
@@ -111,7 +110,7 @@ public class Tiempo : MonoBehaviour {
 		{
 			var touch = Input.GetTouch (i);
 			if (touch.phase == TouchPhase.Began)
-				if(GetComponent<GUITexture>().HitTest(touch.position) && Activo == Activado)
+				if(GetComponent<GUITexture>().HitTest(touch.position) && Activo)
 				{
 					Tocado = true;
 					StartCoroutine(Recompensa());

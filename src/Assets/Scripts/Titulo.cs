@@ -8,7 +8,6 @@ public class Titulo : MonoBehaviour {
 
 	public void Start()
 	{
-	bool Activado = true;
 
 	 if(PlayerPrefs.GetInt("Vidas") <= 0 && PlayerPrefs.GetInt("Continues") > 0)
 	 {
@@ -25,7 +24,7 @@ public class Titulo : MonoBehaviour {
 	 PlayerPrefs.SetInt("NuevoJuego" , 1);
 	 }
 
-	if(Erase == Activado)
+	if(Erase)
 	PlayerPrefs.DeleteAll();
 
 	}

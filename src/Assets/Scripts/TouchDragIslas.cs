@@ -56,7 +56,6 @@ public class TouchDragIslas : MonoBehaviour {
 	}
 
 	public void Update () {
-	bool Activado = true;
 	if(Input.touchCount == 0)
 	{
 	numero = (int)Math.Round(transform.position.x, 0);
@@ -65,7 +64,7 @@ public class TouchDragIslas : MonoBehaviour {
 	if(transform.position.x > numero)
 	transform.Translate(new Vector2(-1, 0) * moveSpeed * Time.deltaTime);
 	}
-	if( Activo == Activado)
+	if( Activo)
 	{
 		if(counter < 0.7f)
 		counter += Time.deltaTime;
@@ -100,7 +99,7 @@ public class TouchDragIslas : MonoBehaviour {
 
 		if(Input.touchCount > 0)
 		if (Input.GetTouch (0).phase == TouchPhase.Moved)
-		if(Mover == Activado)
+		if(Mover)
 		{
 		x = Input.GetTouch(0).deltaPosition.x;
 		total = new Vector2(x, 0);
