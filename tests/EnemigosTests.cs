@@ -1,4 +1,4 @@
-// Pausa, cajas, murciélago, peces y vida de los objetos (trabajos 14-18).
+// Pausa, cajas, murciélago, peces y vida de los objetos.
 using UnityEngine;
 using Xunit;
 

@@ -1,4 +1,4 @@
-// Menús y mapa (trabajos 19-28): solo los objetos que cada script busca o recibe.
+// Menús y mapa: solo los objetos que cada script busca o recibe.
 using System.Linq;
 using UnityEngine;
 using Xunit;

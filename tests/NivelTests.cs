@@ -1,4 +1,4 @@
-// Bolas, objetos, congelar, morir, reloj, ganar y marcador (trabajos 6-13).
+// Bolas, objetos, congelar, morir, reloj, ganar y marcador.
 using System.Linq;
 using UnityEngine;
 using Xunit;

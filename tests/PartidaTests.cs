@@ -1,4 +1,4 @@
-// Jugar un nivel (trabajos 1-13), en la escena que monta el ejemplo.
+// Jugar un nivel, en la escena que monta el ejemplo.
 using System.Linq;
 using UnityEngine;
 using Xunit;

@@ -1,4 +1,4 @@
-// Presentación y anuncios (trabajos 29-36), comprobados fotograma a fotograma en tiempo de juego.
+// Presentación y anuncios, comprobados fotograma a fotograma en tiempo de juego.
 using System;
 using System.Linq;
 using System.Reflection;
